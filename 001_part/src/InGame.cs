@@ -214,8 +214,8 @@ public class InGame : MonoBehaviour {
 	/// </summary>
 	void calculaTime(float num){
 		miliseconds = num - (Mathf.Floor(num));
-		// Seconds are rounded rather than floored, so 0.6s already shows as 01.
-		seconds = (Mathf.Round(num))- minutos*60;
+		// Seconds are floored like minutes and milliseconds, so 0.6s still shows as 00.
+		seconds = (Mathf.Floor(num))- minutos*60;
 
 		// minutos only advances here, so the 60-second boundary must be hit on a frame for the
 		// minute to roll over.

@@ -52,6 +52,10 @@ public virtual void Start()
  //omplir amb zeros els anys
  public virtual void gestorWinText()
  {
+ // Capped to 1200 before the text is built, so a value such as 1500 shows as 1200.
+ if(anysCorreguts > 1200){
+ anysCorreguts = 1200;
+ }
  // Pads to four digits, so 5 shows as 0005 and 150 as 0150.
  string textAnys = "000"+anysCorreguts;
  if(anysCorreguts > 9 && anysCorreguts < 100){
@@ -62,11 +66,6 @@ public virtual void Start()
  }
  if(anysCorreguts > 999 && anysCorreguts < 10000){
  textAnys = ""+anysCorreguts;
- }
- // The cap to 1200 comes after the text is built, so a value such as 1500 is still displayed
- // unchanged.
- if(anysCorreguts > 1200){
- anysCorreguts = 1200;
  }
  
  textPoints=(tk2dTextMesh) GameObject.Find("TextFinal").GetComponent("tk2dTextMesh");

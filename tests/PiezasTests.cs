@@ -19,6 +19,7 @@ public class PiezasTests {
 		AjustadoALaCamara("cargando_fondo");
 		PlayerPrefs.SetInt(GameSettings.IS_FINAL, 1);
 		Scene.Load("home");
+		// The results screen fits itself to its own camera, cam4, not to cam.
 		GameObject.Find("cam").camera.pixelWidth = 960;
 		Juego.Ejecutar("wait 0.015625");
 		AjustadoALaCamara("Fons");

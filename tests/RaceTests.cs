@@ -60,7 +60,7 @@ public class RaceTests {
 	}
 
 	[Fact]
-	public void LapsCountForwardsAndTheWrongWayCostsTheLap () {
+	public void LapsCountForwardsAndTurningBackClearsTheWrongWay () {
 		Juego.Iniciar();
 		Juego.Carrera("circuit1");
 		RacerPosition racer = Juego.Comp<RacerPosition>("Car_Player");
@@ -68,15 +68,18 @@ public class RaceTests {
 		Assert.Equal("1", Juego.Texto("TextLaps"));
 		Juego.Ejecutar("checkpoint Car_Player 2", "checkpoint Car_Player 1");
 		Assert.True(GameObject.Find("WrongWay").renderer.enabled);
+		Assert.Equal(0, racer.totalPercent);
+		// Forward again at the next checkpoint: cleared, so the lap counts.
 		Juego.Ejecutar("checkpoint Car_Player 2");
 		Assert.False(GameObject.Find("WrongWay").renderer.enabled);
-		Assert.True(racer.isWrongDirection);
-		// Back through checkpoint 1, where it went wrong: cleared, but that lap is lost.
+		Assert.False(racer.isWrongDirection);
+		Assert.NotEqual(0, racer.totalPercent);
+		Juego.Ejecutar("checkpoint Car_Player 3", "checkpoint Car_Player 1");
+		Assert.Equal("2", Juego.Texto("TextLaps"));
+		// Back over the finish line and over it again: no lap.
 		Juego.Ejecutar("checkpoint Car_Player 3", "checkpoint Car_Player 1");
 		Assert.False(racer.isWrongDirection);
-		Assert.Equal(1, racer.laps);
-		Juego.Ejecutar("checkpoint Car_Player 2", "checkpoint Car_Player 3", "checkpoint Car_Player 1");
-		Assert.Equal("2", Juego.Texto("TextLaps"));
+		Assert.Equal(2, racer.laps);
 	}
 
 	[Fact]

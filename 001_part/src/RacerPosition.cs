@@ -187,7 +187,7 @@ public class RacerPosition : MonoBehaviour {
 					if(!iscomputer){
 						Debug.Log("Arriba");
 						this.gameObject.SendMessage("isWrongFalse");
-						if(isWrongDirection && id == idWrongEtapa){
+						if(isWrongDirection){
 							isWrongDirection = false;
 						}
 					}

@@ -83,15 +83,15 @@ public class MenuController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The clock's text is fixed-width, so the lower time is the lower text. Only a won race
-	/// unlocks circuits.
+	/// The clock's text is fixed-width, so the lower time is the lower text. circuitsPassats is 0
+	/// after a lost race, so only a won race unlocks circuits.
 	/// </summary>
 	public virtual void sendCookies (int circuitsPassats, string time, int circuit) {
 		string millorTemps = PlayerPrefs.GetString(GameSettings.BEST_TIME + circuit);
 		if(millorTemps == "" || string.CompareOrdinal(time, millorTemps) < 0){
 			PlayerPrefs.SetString(GameSettings.BEST_TIME + circuit, time);
 		}
-		if(getPos() == 1 && circuitsPassats > PlayerPrefs.GetInt(GameSettings.CIRCUITS_PASSED)){
+		if(circuitsPassats > PlayerPrefs.GetInt(GameSettings.CIRCUITS_PASSED)){
 			PlayerPrefs.SetInt(GameSettings.CIRCUITS_PASSED, circuitsPassats);
 		}
 	}

@@ -132,7 +132,7 @@ public class finalGestor : MonoBehaviour{
     TextPosition.Commit();
     
      //mandar cookies amb tota la info
-    ((MenuController)MenuObj.GetComponent(typeof(MenuController))).sendCookies(circuit, Timetxt, circuit);
+    ((MenuController)MenuObj.GetComponent(typeof(MenuController))).sendCookies(circuitsPassats, Timetxt, circuit);
         
  
  }

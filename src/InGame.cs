@@ -181,10 +181,8 @@ public class InGame : MonoBehaviour {
 		// Only colliders on layer 9 count as on-screen buttons.
 		int mask = 1 << 9;
 		if (hay_click) {
-			Ray ray;
 			for(int i = 0; i < rayos.Count; ++i) {
-				ray = rayos[i];
-				if(Physics.Raycast(ray,out hit, Mathf.Infinity, mask)) {
+				if(Physics.Raycast(rayos[i],out hit, Mathf.Infinity, mask)) {
 	
 					GameObject objetoClickado = hit.collider.gameObject;
 
@@ -254,9 +252,9 @@ public class InGame : MonoBehaviour {
 			ms = "000";
 		}
 		TimeTotal = min+"' "+sec+"'' "+ms;
-		tfTimeMil.text= ms.ToString();
-		tfTimeSec.text= sec.ToString();
-		tfTimeMin.text= min.ToString();
+		tfTimeMil.text= ms;
+		tfTimeSec.text= sec;
+		tfTimeMin.text= min;
 		tfTimeMil.Commit();
 		tfTimeSec.Commit();
 		tfTimeMin.Commit();
@@ -302,9 +300,8 @@ public class InGame : MonoBehaviour {
 		}
 		
 		heroPosition = pos;
-		string SpriString= heroPosition.ToString();
 			// Relies on sprites named "1", "2", ... existing for every possible place.
-			tfPos.spriteId= tfPos.GetSpriteIdByName(SpriString);
+			tfPos.spriteId= tfPos.GetSpriteIdByName(heroPosition.ToString());
 
 
 		StartCoroutine("CheckPosition");

@@ -86,8 +86,8 @@ public class RacerPosition : MonoBehaviour {
 		float dist2= Vector3.Distance(this.transform.position, racePath.transform.FindChild(next+"").transform.position);
 		
 		
-		lapPercent = ((float)id/(float)racePathCount);
-		lapPercentThis = ((float)id/(float)racePathCount);
+		lapPercent = ((float)id/racePathCount);
+		lapPercentThis = ((float)id/racePathCount);
 		// Share of the way between the current and next checkpoint; e.g. 3m to one and 1m to the
 		// other gives 0.75.
 		float currentpercent =(dist/(dist+dist2));

@@ -35,7 +35,7 @@ public class ajustosCargando : MonoBehaviour {
 		cargandoObj = GameObject.Find("cargando");
 		
 		foreach (Transform child in cargandoObj.transform) {
-			if((bool)child.transform.gameObject.renderer)child.transform.gameObject.renderer.enabled = false;
+			if(child.transform.gameObject.renderer)child.transform.gameObject.renderer.enabled = false;
         }
 	}
 	
@@ -45,7 +45,7 @@ public class ajustosCargando : MonoBehaviour {
 		cargandoObj = GameObject.Find("cargando");
 		
 		foreach (Transform child in cargandoObj.transform) {
-			if((bool)child.transform.gameObject.renderer)child.transform.gameObject.renderer.enabled = true;
+			if(child.transform.gameObject.renderer)child.transform.gameObject.renderer.enabled = true;
         }
 	}
 }

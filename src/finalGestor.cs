@@ -89,10 +89,8 @@ public class finalGestor : MonoBehaviour{
     circuitsPassats=3;
     
     //canviar posicio i titol del boto
-    int x=-883;
-    
     Vector3 newPosBt = bt.transform.localPosition;
-    newPosBt.x=x;
+    newPosBt.x=-883;
     bt.transform.localPosition = newPosBt;
     GameObject.Find("ganado").renderer.enabled = true;
     
@@ -110,10 +108,8 @@ public class finalGestor : MonoBehaviour{
     //activar
     GameObject.Find("lento").renderer.enabled = true;
      //canviar posicio del boto
-    int x=-883;
-    
     Vector3 newPosBt = bt.transform.localPosition;
-    newPosBt.x=x;
+    newPosBt.x=-883;
     bt.transform.localPosition = newPosBt;
     
     

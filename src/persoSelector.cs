@@ -24,7 +24,7 @@ public virtual void Start()
  persoCont=GameObject.Find("PivotSelected");
  perso1= GameObject.Find("perso1");
  // perso1 starts enlarged by a factor of 1.25, matching the default choice of index 0.
- perso1.transform.localScale = new Vector3((float)(1.25),  (float)(1.25), (float)(1.25));
+ perso1.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
  }
  
  //funcion gestora de que debe hacer cada boton

@@ -123,9 +123,9 @@ public class finalGestor : MonoBehaviour{
     TextPosition.text=""+position;
     TextPosition.Commit();
     //canviar temps
-    TextPosition=(tk2dTextMesh) GameObject.Find("TextTime").GetComponent("tk2dTextMesh");
-    TextPosition.text=""+Timetxt;
-    TextPosition.Commit();
+    TextTime=(tk2dTextMesh) GameObject.Find("TextTime").GetComponent("tk2dTextMesh");
+    TextTime.text=Timetxt;
+    TextTime.Commit();
     
      //mandar cookies amb tota la info
     ((MenuController)MenuObj.GetComponent(typeof(MenuController))).sendCookies(circuitsPassats, Timetxt, circuit);

@@ -21,10 +21,10 @@ public virtual void Start()
  /// <summary>
  /// The order of steps only matters because each one writes to a different label or sprite.
  /// </summary>
- public virtual void puntuarTime (bool ganadol, int stars, int anys)
+ public virtual void puntuarTime (bool ganado, int stars, int anys)
  {
  estrellesGuanyades = stars;
- winokease = ganadol;
+ winokease = ganado;
  anysCorreguts = anys;
  MakeStars();
  gestorWinText();

@@ -319,8 +319,6 @@ public static class Scene {
 }
 
 public static class Application {
-	public static string loadedLevelName { get { return Scene.name; } }
-
 	// The scene changes once the frame ends.
 	public static void LoadLevel (string name) {
 		Scene.pendiente = name;
@@ -329,7 +327,6 @@ public static class Application {
 
 public static class Time {
 	public static float deltaTime { get { return Scene.delta; } }
-	public static float time { get { return (float)Scene.tiempo; } }
 }
 
 public static class Debug {

@@ -54,7 +54,6 @@ public static class Mathf {
 	public const float Infinity = float.PositiveInfinity;
 
 	public static float Floor (float f) { return (float)Math.Floor(f); }
-	public static float Round (float f) { return (float)Math.Round(f); }
 	public static float Clamp (float value, float min, float max) { return Math.Min(Math.Max(value, min), max); }
 
 	// A critically damped spring towards target that takes about smoothTime to get there.
